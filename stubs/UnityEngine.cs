@@ -14,6 +14,7 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 forward => new(0, 0, 1);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+    public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 }
 
 public record struct Quaternion(N.Quaternion q)
