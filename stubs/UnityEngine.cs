@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine, not the engine: what src/ calls, plus Engine.Frame to run a frame.
+// A stand-in for the Unity engine, not the engine: the members this project calls, and Engine.Frame to run a frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
