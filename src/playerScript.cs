@@ -11,7 +11,7 @@ public class playerScript : MonoBehaviour
     void Start()
     {   
         secPerBeat = 60f/BPM;
-        dspSongTime = dspSongTime = (float)AudioSettings.dspTime + 1f;
+        dspSongTime = (float)AudioSettings.dspTime + 1f;
         audioSource.PlayScheduled(dspSongTime);
     }
 
